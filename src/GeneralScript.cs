@@ -34,7 +34,7 @@ public class GeneralScript : MonoBehaviour
         timeLeftText.text = "TIME: " + (int) timeLeft;
         if (timeLeft > 0)
         {
-            timeLeft -= Time.time;
+            timeLeft -= lose ? 0 : Time.time;
         }
         else
         {

@@ -90,13 +90,15 @@ public class GameTests
         Program.Run("wait 200");
         Assert.True(Shown("Game Over"));
         Assert.False(Shown("You Win"));
+        Program.Run("wait 500");
+        Assert.False(Shown("You Win"));
     }
 
     [Fact]
     public void RunningOutOfTimeShowsYouWin()
     {
         GeneralScript general = Program.Build();
-        Program.Run("wait 1200");
+        Array.ForEach("wait 430,right 9,fire,right 18,fire,fire,left 36,fire,fire,left 18,fire,wait 600".Split(','), Program.Run);
         Assert.True(Shown("You Win"));
         Assert.Equal("TIME: 0", general.timeLeftText.text);
     }
